@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Core
+{
+    [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTriState")]
+    public enum MsoTriState
+    {
+        /// <summary>
+        /// msoTrue is -1 (COM true) while msoCTrue is 1; both mean true.
+        /// </summary>
+        msoTrue = -1,
+        msoFalse = 0,
+        msoCTrue = 1,
+        msoTriStateToggle = -3,
+        msoTriStateMixed = -2,
+    }
+}
