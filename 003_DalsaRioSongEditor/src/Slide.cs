@@ -76,7 +76,7 @@ namespace DalsaRio.SongEditor
             //
             System.Reflection.Assembly thisExe;
             thisExe = this.GetType().Assembly;
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager("PowerWorship.SongEditor.Properties.Resources", thisExe);
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager("DalsaRio.SongEditor.Properties.Resources", thisExe);
             // GetObject returns null for a missing resource, which leaves the menu item without an
             // image.
             Image image = (System.Drawing.Image)resources.GetObject("DeleteHS");

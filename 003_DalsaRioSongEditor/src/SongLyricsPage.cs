@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
-using PowerWorship.DataObjects;
+using DalsaRio.DataObjects;
 
 namespace DalsaRio.SongEditor
 {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
-using PowerWorship.DataObjects;
+using DalsaRio.DataObjects;
 using DalsaRio.SongEditor.Properties;
 
 namespace DalsaRio.SongEditor

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DalsaRio.DataObjects;
 using DalsaRio.EntityObjects;
 using DalsaRio.Exceptions;
-using DalsaRio.PowerPoint;
 
 namespace DalsaRio
 {

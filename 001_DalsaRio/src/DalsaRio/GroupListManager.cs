@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using PowerWorship.DataAccess;
-using PowerWorship.DataAccess.Linq;
-using PowerWorship.DataBeans;
-using PowerWorship.DataObjects;
+using DalsaRio.DataAccess;
+using DalsaRio.DataAccess.Linq;
+using DalsaRio.DataBeans;
+using DalsaRio.DataObjects;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace DalsaRio

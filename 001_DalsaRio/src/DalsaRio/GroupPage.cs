@@ -5,11 +5,11 @@ using System.Resources;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
-using PowerWorship.DataObjects;
-using PowerWorship.DataAccess;
-using PowerWorship.DataAccess.Linq;
-using PowerWorship.DataBeans;
-using PowerWorship.Exceptions;
+using DalsaRio.DataObjects;
+using DalsaRio.DataAccess;
+using DalsaRio.DataAccess.Linq;
+using DalsaRio.DataBeans;
+using DalsaRio.Exceptions;
 
 namespace DalsaRio
 {
@@ -95,7 +95,7 @@ namespace DalsaRio
         {
             this.SuspendLayout();
             // Setting up Context Menu
-            ResourceManager resource = new ResourceManager("PowerWorship.Properties.Resources", this.GetType().Assembly);
+            ResourceManager resource = new ResourceManager("DalsaRio.Properties.Resources", this.GetType().Assembly);
             Image openMenuImage = (Image)resource.GetObject("OpenFile");
             Image removeMenuImage = (Image)resource.GetObject("DeleteHS");
             Image moveUpMenuImage = (Image)resource.GetObject("FillUp");

@@ -10,12 +10,11 @@ using System.Xml.Serialization;
 using ComponentFactory.Krypton.Toolkit;
 
 using DalsaRio.Controls.Import;
-using PowerWorship.DataAccess;
-using PowerWorship.DataObjects;
-using PowerWorship.DataAccess.Linq;
-using PowerWorship.Utils;
+using DalsaRio.DataAccess;
+using DalsaRio.DataObjects;
+using DalsaRio.DataAccess.Linq;
+using DalsaRio.Utils;
 
-using PowerWorshipCommon;
 
 
 namespace DalsaRio
@@ -85,7 +84,7 @@ namespace DalsaRio
 			activePanel = importOptionsPanel;
 			
 			//hide external options unless professional edition
-			if (pwMain.programEdition != ProgramEdition.Professional)
+			if (pwMain.programEdition != ProgramEdition.PREMIUM_EDITION)
 			{
 				// The SongSelect folder import is offered only in the professional edition.
 				importOptionsPanel.hideSongSelectImportOption();
@@ -541,7 +540,7 @@ namespace DalsaRio
 										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Success));
 										break;
 									case DialogResult.No:
-										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Skip));
+										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Skipped));
 										break;
 								}
 							}
@@ -558,7 +557,7 @@ namespace DalsaRio
 							// song that failed. If reading the name itself throws, the name from
 							// the previous song is reused.
 							MessageBox.Show("Import Error: " + exp.Message + "\n\nFailed to import song: " + songName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Error));
+							importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Failed));
 							this.importSuccess = false;
 						}
 					}
@@ -593,7 +592,7 @@ namespace DalsaRio
 										importResultsList.Add(new ImportItemResult(ImportItemType.Collection, groupName, ImportResult.Success));
 										break;
 									case DialogResult.No:
-										importResultsList.Add(new ImportItemResult(ImportItemType.Collection, groupName, ImportResult.Skip));
+										importResultsList.Add(new ImportItemResult(ImportItemType.Collection, groupName, ImportResult.Skipped));
 										break;
 								}
 							}
@@ -606,7 +605,7 @@ namespace DalsaRio
 						catch (Exception exp)
 						{
 							MessageBox.Show("Import Error: " + exp.Message + "\n\nFailed to import collection: " + groupName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							importResultsList.Add(new ImportItemResult(ImportItemType.Collection, groupName, ImportResult.Error));
+							importResultsList.Add(new ImportItemResult(ImportItemType.Collection, groupName, ImportResult.Failed));
 							this.importSuccess = false;
 						}
 					}
@@ -651,7 +650,7 @@ namespace DalsaRio
 										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Success));
 										break;
 									case DialogResult.No:
-										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Skip));
+										importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Skipped));
 										break;
 								}
 							}
@@ -664,7 +663,7 @@ namespace DalsaRio
 						catch (Exception exp)
 						{
 							MessageBox.Show("Import Error: " + exp.Message + "\n\nFailed to import song: " + songName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Error));
+							importResultsList.Add(new ImportItemResult(ImportItemType.Song, songName, ImportResult.Failed));
 							this.importSuccess = false;
 						}
 					}
@@ -711,7 +710,7 @@ namespace DalsaRio
 										importResultsList.Add(new ImportItemResult(ImportItemType.Style, styleName, ImportResult.Success));
 										break;
 									case DialogResult.No:
-										importResultsList.Add(new ImportItemResult(ImportItemType.Style, styleName, ImportResult.Skip));
+										importResultsList.Add(new ImportItemResult(ImportItemType.Style, styleName, ImportResult.Skipped));
 										break;
 								}
 							}
@@ -724,7 +723,7 @@ namespace DalsaRio
 						catch (Exception exp)
 						{
 							MessageBox.Show("Import Error: " + exp.Message + "\n\nFailed to import style: " + styleName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							importResultsList.Add(new ImportItemResult(ImportItemType.Style, styleName, ImportResult.Error));
+							importResultsList.Add(new ImportItemResult(ImportItemType.Style, styleName, ImportResult.Failed));
 							this.importSuccess = false;
 						}
 					}

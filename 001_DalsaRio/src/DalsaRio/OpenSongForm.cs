@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using PowerWorship.DataAccess;
-using PowerWorship.DataAccess.Linq;
-using PowerWorship.DataObjects;
-using PowerWorship.Exceptions;
-using PowerWorship.GUI.Windows;
+using DalsaRio.DataAccess;
+using DalsaRio.DataAccess.Linq;
+using DalsaRio.DataObjects;
+using DalsaRio.Exceptions;
 
 namespace DalsaRio
 {

@@ -581,7 +581,7 @@ namespace DalsaRio
                             bool isPowerpoint = false;
                             // The STANDARD edition always builds OpenOffice slides and ignores the
                             // stored PowerPoint setting.
-                            if (programEdition == ProgramEdition.STANDARD)
+                            if (programEdition == ProgramEdition.STANDARD_EDITION)
                             {
                                 isPowerpoint = false;
                             }

@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PowerWorship.Exceptions;
+using DalsaRio.Exceptions;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
-using PowerWorship.DataBeans;
+using DalsaRio.DataBeans;
 
 namespace DalsaRio
 {

@@ -5,21 +5,9 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
 
-using PowerWorship.EntityObjects;
-using PowerWorship.Database;
-using PowerWorship.ImportManager.DCPImport;
-using PowerWorship.ImportManager.OpenSongImporter;
-using PowerWorship.ImportManager.LdexImport;
-using PowerWorship.ImportManager;
-using PowerWorship.Preferences;
+using DalsaRio.EntityObjects;
 using DalsaRio.SongEditor;
-using PowerWorship.Utilities;
-using PowerWorship.PersistenceObjects;
-using PowerWorship.Layout;
-using PowerWorship.Properties;
-using PowerWorship.Projection;
-using PowerWorship.AddinManager;
-using PowerWorshipControls;
+using DalsaRio.Properties;
 
 
 namespace DalsaRio
@@ -274,7 +262,7 @@ namespace DalsaRio
         private KryptonContextMenuItem appButton_MenuItem_SaveAll;
         private ButtonSpecAny buttonSpecHelp;
         private ContextMenuStrip helpContextMenuStrip;
-        private ToolStripMenuItem aboutPowerWorshipMenuItem;
+        private ToolStripMenuItem aboutDalsaRioMenuItem;
         private ToolStripMenuItem userForumsMenuItem;
         private ToolStripMenuItem checkForUpdatesMenuItem;
         private KryptonRibbonQATButton saveQATButton;

@@ -1,10 +1,6 @@
-using rvt = PowerWorshipControls.ArtofVision.VT.Drawing;
-using PowerWorship.DataObjects;
-using PowerWorship.DataAccess.Linq;
-using PowerWorship.Configuration.Settings;
-using PowerWorship.PlugIns.Bibles.Translation;
-using PowerWorship.Enumerations;
-using PowerWorship.Exceptions;
+using DalsaRio.DataObjects;
+using DalsaRio.DataAccess.Linq;
+using DalsaRio.Exceptions;
 
 namespace DalsaRio.OOO
 {

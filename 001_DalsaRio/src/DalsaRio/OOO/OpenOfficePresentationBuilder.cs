@@ -53,9 +53,8 @@ namespace DalsaRio.OOO
                     {
                         pwForm.setStatus(String.Format("Creating slides for song: {0}", data.DisplayName));
                         IPWSongDAO songDAO = PWDAOFactory.getPWSongDAO();
-                        // The ID is cast to int before the lookup, so values outside the int range
-                        // cannot reach the DAO intact.
-                        PWSong song = songDAO.findSongById((int)data.ID);
+                        // The ID is the song's string id, passed to the DAO as it stands.
+                        PWSong song = songDAO.findSongById(data.ID);
                         processSong(song, xDrawPages, settingsMap);
                     }
                     // This status is set after every item, not only once the whole list is done.

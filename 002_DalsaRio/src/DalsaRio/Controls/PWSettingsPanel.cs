@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using PowerWorship.EntityObjects;
-using PowerWorship.Utils;
+using DalsaRio.EntityObjects;
+using DalsaRio.Utils;
 
 namespace DalsaRio.Controls
 {

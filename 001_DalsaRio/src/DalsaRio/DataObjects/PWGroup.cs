@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+namespace DalsaRio.DataObjects
+{
+    /// <summary>
+    /// A collection: its members are song ids in show order, "BlankSlide" for a blank slide.
+    /// </summary>
+    public class PWGroup
+    {
+        public string GUID { get; set; }
+        public string GroupName { get; set; }
+        public List<string> GroupMembers { get; set; }
+
+        public PWGroup()
+        {
+            GroupMembers = new List<string>();
+        }
+
+        public PWGroup(string guid, string groupName, List<string> groupMembers)
+        {
+            GUID = guid;
+            GroupName = groupName;
+            GroupMembers = groupMembers;
+        }
+    }
+}

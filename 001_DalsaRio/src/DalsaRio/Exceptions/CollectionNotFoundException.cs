@@ -1,0 +1,11 @@
+using System;
+
+namespace DalsaRio.Exceptions
+{
+    public class CollectionNotFoundException : Exception
+    {
+        public CollectionNotFoundException(string message) : base(message)
+        {
+        }
+    }
+}
