@@ -1,13 +1,17 @@
 using System.Collections.Generic;
+using System.Data.Linq.Mapping;
 
 namespace DalsaRio.DataObjects
 {
     /// <summary>
     /// A collection: its members are song ids in show order, "BlankSlide" for a blank slide.
     /// </summary>
+    [Table(Name = "SongGroup")]
     public class PWGroup
     {
+        [Column(IsPrimaryKey = true)]
         public string GUID { get; set; }
+        [Column]
         public string GroupName { get; set; }
         public List<string> GroupMembers { get; set; }
 

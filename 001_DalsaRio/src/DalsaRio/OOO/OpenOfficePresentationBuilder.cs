@@ -192,7 +192,7 @@ namespace DalsaRio.OOO
         private void setFooterFont(XPropertySet xTextPropSet, System.Drawing.Font font, System.Drawing.Color color)
         {
             xTextPropSet.setPropertyValue("CharHeight", new Any(14));            
-            xTextPropSet.setPropertyValue("CharFontName", new Any(font.FontFamily.ToString()));            
+            xTextPropSet.setPropertyValue("CharFontName", new Any(font.FontFamily.Name));            
             xTextPropSet.setPropertyValue("CharWeight", new Any(100f));
 
             string hex = Utils.ColorUtils.hexConvert(color);

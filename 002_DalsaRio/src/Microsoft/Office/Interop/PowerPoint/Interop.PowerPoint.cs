@@ -33,6 +33,10 @@ namespace Microsoft.Office.Interop.PowerPoint
     [DefaultMember("Item")]
     public interface Presentations : Collection, IEnumerable
     {
+        [DispId(2003)]
+        [return:MarshalAs(UnmanagedType.Interface)]
+        Presentation Add([In] MsoTriState WithWindow = MsoTriState.msoTrue);
+
         /// <summary>
         /// The DispId fixes which PowerPoint method is called, so it must not change, whatever the
         /// C# name.

@@ -1,0 +1,28 @@
+CREATE TABLE Song (
+    GUID NVARCHAR(36) NOT NULL PRIMARY KEY,
+    Name NVARCHAR(255),
+    Title NVARCHAR(255),
+    Author NVARCHAR(255),
+    SongNo NVARCHAR(50),
+    Lyrics NTEXT,
+    Copyright NVARCHAR(255)
+);
+
+CREATE TABLE SongGroup (
+    GUID NVARCHAR(36) NOT NULL PRIMARY KEY,
+    GroupName NVARCHAR(255)
+);
+
+CREATE TABLE GroupMember (
+    ID NVARCHAR(36) NOT NULL PRIMARY KEY,
+    GroupGUID NVARCHAR(36) NOT NULL,
+    Position INT NOT NULL,
+    MemberID NVARCHAR(36) NOT NULL
+);
+
+CREATE TABLE Setting (
+    StyleName NVARCHAR(255) NOT NULL,
+    Name NVARCHAR(255) NOT NULL,
+    Value NTEXT,
+    PRIMARY KEY (StyleName, Name)
+);

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    [ComImport, Guid("9149347F-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    public interface LineFormat
+    {
+        float Weight { get; set; }
+        ColorFormat ForeColor { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    [ComImport, Guid("91493496-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    public interface ParagraphFormat
+    {
+        PpParagraphAlignment Alignment { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpParagraphAlignment")]
+    public enum PpParagraphAlignment
+    {
+        ppAlignLeft = 1,
+        ppAlignCenter = 2,
+        ppAlignRight = 3,
+        ppAlignJustify = 4,
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalsaRio.Controls.Import
+{
+    /// <summary>
+    /// The import step that names the .pwx file to read.
+    /// </summary>
+    public class ImportLocationPanel : ImportPanel
+    {
+        private TextBox txtLocation = new TextBox();
+
+        public ImportLocationPanel(String panelName) : base(panelName)
+        {
+            Button btnBrowse = new Button();
+            btnBrowse.Text = "Browse...";
+            btnBrowse.Dock = DockStyle.Right;
+            btnBrowse.Click += new EventHandler(btnBrowse_Click);
+            txtLocation.Dock = DockStyle.Fill;
+
+            Panel row = new Panel();
+            row.Dock = DockStyle.Top;
+            row.Height = 25;
+            row.Controls.Add(txtLocation);
+            row.Controls.Add(btnBrowse);
+            Controls.Add(row);
+            // Docked last, so the row goes under the label.
+            row.BringToFront();
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Export files (*.pwx)|*.pwx|All files (*.*)|*.*";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    txtLocation.Text = dialog.FileName;
+                }
+            }
+        }
+
+        public String getLocation()
+        {
+            return txtLocation.Text.Trim();
+        }
+
+        public void clearLocation()
+        {
+            txtLocation.Text = "";
+        }
+    }
+}

@@ -1,0 +1,285 @@
+// Stand-in replacement of the Krypton toolkit, built on plain WinForms controls.
+// KryptonNavigator: a bar of tabs (one per page: a flat button with the page's image and text,
+// then the page's button specs) above or below a panel that shows the selected page, with a close
+// button at the bar's end that raises CloseAction for the selected page.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace ComponentFactory.Krypton.Navigator
+{
+    public enum NavigatorMode
+    {
+        BarTabGroup,
+        BarRibbonTabGroup
+    }
+
+    public enum ButtonDisplay
+    {
+        Logic,
+        Hide
+    }
+
+    public enum ButtonDisplayLogic
+    {
+        Context,
+        None
+    }
+
+    public enum BarItemSizing
+    {
+        Individual,
+        SameHeight
+    }
+
+    /// <summary>Arguments of the navigator's close action; Item is the page to close.</summary>
+    public class CloseActionEventArgs : EventArgs
+    {
+        public CloseActionEventArgs(KryptonPage item)
+        {
+            Item = item;
+        }
+
+        public KryptonPage Item { get; private set; }
+    }
+
+    /// <summary>Arguments of the navigator's context action: the menu about to open.</summary>
+    public class ContextActionEventArgs : EventArgs
+    {
+        public ContextActionEventArgs(KryptonContextMenu kcm)
+        {
+            KryptonContextMenu = kcm;
+        }
+
+        public KryptonContextMenu KryptonContextMenu { get; private set; }
+    }
+
+    /// <summary>The navigator's own buttons; Hide removes the close button.</summary>
+    public class NavigatorButton
+    {
+        private readonly Action changed;
+        private ButtonDisplay closeButtonDisplay;
+
+        internal NavigatorButton(Action changed)
+        {
+            this.changed = changed;
+        }
+
+        public ButtonDisplay CloseButtonDisplay
+        {
+            get { return closeButtonDisplay; }
+            set { closeButtonDisplay = value; changed(); }
+        }
+
+        public ButtonDisplayLogic ButtonDisplayLogic { get; set; }
+    }
+
+    /// <summary>The tab bar; BarOrientation Bottom puts it under the pages.</summary>
+    public class NavigatorBar
+    {
+        private readonly Action changed;
+        private VisualOrientation barOrientation;
+
+        internal NavigatorBar(Action changed)
+        {
+            this.changed = changed;
+        }
+
+        public VisualOrientation BarOrientation
+        {
+            get { return barOrientation; }
+            set { barOrientation = value; changed(); }
+        }
+
+        public ButtonOrientation ItemOrientation { get; set; }
+        public BarItemSizing ItemSizing { get; set; }
+        public TabBorderStyle TabBorderStyle { get; set; }
+        public TabStyle TabStyle { get; set; }
+    }
+
+    /// <summary>The navigator's common state; Tab.Content.ShortText.Font is the tabs' font.</summary>
+    public class NavigatorState
+    {
+        public NavigatorState()
+        {
+            Panel = new PaletteBack(() => { });
+            Tab = new NavigatorTabState();
+        }
+
+        public PaletteBack Panel { get; private set; }
+        public NavigatorTabState Tab { get; private set; }
+    }
+
+    public class NavigatorTabState
+    {
+        public NavigatorTabState()
+        {
+            Content = new NavigatorTabContent();
+        }
+
+        public NavigatorTabContent Content { get; private set; }
+    }
+
+    public class NavigatorTabContent
+    {
+        public NavigatorTabContent()
+        {
+            ShortText = new PaletteContentText();
+        }
+
+        public PaletteContentText ShortText { get; private set; }
+    }
+
+    public class KryptonNavigator : Control
+    {
+        private readonly Panel bar = new Panel();
+        private readonly FlowLayoutPanel tabStrip = new FlowLayoutPanel();
+        private readonly Button closeButton = new FlatButton();
+        private readonly Panel client = new Panel();
+        private readonly Dictionary<KryptonPage, FlowLayoutPanel> tabs = new Dictionary<KryptonPage, FlowLayoutPanel>();
+        private KryptonPage selectedPage;
+
+        public KryptonNavigator()
+        {
+            client.Dock = DockStyle.Fill;
+            tabStrip.Dock = DockStyle.Fill;
+            tabStrip.WrapContents = false;
+            tabStrip.Padding = new Padding(2, 0, 0, 0);
+            closeButton.Dock = DockStyle.Right;
+            closeButton.Width = 24;
+            closeButton.Text = "\u00d7";
+            closeButton.Visible = false;
+            closeButton.Click += (sender, e) =>
+            {
+                if (CloseAction != null)
+                    CloseAction(this, new CloseActionEventArgs(selectedPage));
+            };
+            bar.Height = 26;
+            bar.Dock = DockStyle.Top;
+            bar.Controls.Add(tabStrip);
+            bar.Controls.Add(closeButton);
+            Controls.Add(client);
+            Controls.Add(bar);
+
+            Pages = new KryptonCollection<KryptonPage>(AddPage, RemovePage);
+            Button = new NavigatorButton(UpdateCloseButton);
+            Bar = new NavigatorBar(() => bar.Dock = Bar.BarOrientation == VisualOrientation.Bottom ? DockStyle.Bottom : DockStyle.Top);
+            StateCommon = new NavigatorState();
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public KryptonCollection<KryptonPage> Pages { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public NavigatorButton Button { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public NavigatorBar Bar { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public NavigatorState StateCommon { get; private set; }
+
+        /// <summary>Only stored; the pages always show as a bar of tabs.</summary>
+        public NavigatorMode NavigatorMode { get; set; }
+
+        /// <summary>Raised by the close button for the selected page; the handler closes it.</summary>
+        public event EventHandler<CloseActionEventArgs> CloseAction;
+
+        /// <summary>The page on show; only a page of Pages can be selected.</summary>
+        public KryptonPage SelectedPage
+        {
+            get { return selectedPage; }
+            set
+            {
+                if (value == selectedPage || (value != null && !Pages.Contains(value)))
+                    return;
+                if (selectedPage != null)
+                    selectedPage.Visible = false;
+                selectedPage = value;
+                if (selectedPage != null)
+                {
+                    selectedPage.Visible = true;
+                    selectedPage.BringToFront();
+                }
+                foreach (KeyValuePair<KryptonPage, FlowLayoutPanel> tab in tabs)
+                    tab.Value.BackColor = tab.Key == selectedPage ? SystemColors.Window : SystemColors.ControlLight;
+                UpdateCloseButton();
+            }
+        }
+
+        private void UpdateCloseButton()
+        {
+            closeButton.Visible = selectedPage != null && Button.CloseButtonDisplay != ButtonDisplay.Hide;
+        }
+
+        private void AddPage(KryptonPage page)
+        {
+            FlowLayoutPanel tab = new FlowLayoutPanel();
+            tab.AutoSize = true;
+            tab.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            tab.WrapContents = false;
+            tab.Margin = new Padding(0, 2, 2, 0);
+            tab.BackColor = SystemColors.ControlLight;
+            tabs[page] = tab;
+            tabStrip.Controls.Add(tab);
+            FillTab(page);
+            page.TabChanged += page_TabChanged;
+
+            page.Visible = false;
+            page.Dock = DockStyle.Fill;
+            client.Controls.Add(page);
+            if (selectedPage == null)
+                SelectedPage = page;
+        }
+
+        private void RemovePage(KryptonPage page)
+        {
+            FlowLayoutPanel tab = tabs[page];
+            int index = tabStrip.Controls.GetChildIndex(tab);
+            bool hadFocus = page.ContainsFocus;
+            if (page == selectedPage)
+                SelectedPage = Pages.Count > 0 ? Pages[Math.Min(index, Pages.Count - 1)] : null;
+            // The focus moves on before the page goes, or the next click elsewhere would not take it.
+            if (hadFocus && (selectedPage == null || !selectedPage.SelectNextControl(null, true, true, true, true)))
+                Focus();
+            tabs.Remove(page);
+            tab.Dispose();
+            page.TabChanged -= page_TabChanged;
+            client.Controls.Remove(page);
+        }
+
+        private void page_TabChanged(object sender, EventArgs e)
+        {
+            FillTab((KryptonPage)sender);
+        }
+
+        /// <summary>(Re)makes the tab's title button and the page's button spec buttons.</summary>
+        private void FillTab(KryptonPage page)
+        {
+            FlowLayoutPanel tab = tabs[page];
+            while (tab.Controls.Count > 0)
+                tab.Controls[0].Dispose();
+
+            Button title = new FlatButton();
+            title.AutoSize = true;
+            title.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            title.Margin = new Padding(0);
+            if (StateCommon.Tab.Content.ShortText.Font != null)
+                title.Font = StateCommon.Tab.Content.ShortText.Font;
+            title.Image = page.ImageSmall;
+            title.TextImageRelation = TextImageRelation.ImageBeforeText;
+            title.Text = page.Text;
+            title.Click += (sender, e) => SelectedPage = page;
+            tab.Controls.Add(title);
+            foreach (ButtonSpecAny spec in page.ButtonSpecs)
+            {
+                Button button = spec.CreateButton();
+                button.Margin = new Padding(0, 2, 2, 0);
+                tab.Controls.Add(button);
+            }
+        }
+    }
+}
