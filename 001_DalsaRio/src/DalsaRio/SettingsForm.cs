@@ -20,7 +20,7 @@ namespace DalsaRio
         private static readonly string[] VERTICAL_ALIGNMENTS = { "Top", "Center", "Bottom" };
         private static readonly string[] SLIDE_SIZES = { "Standard (4:3)", "Widescreen (16:9)" };
 
-        private PWSettingsPanel settingsPanel = new PWSettingsPanel();
+        protected PWSettingsPanel settingsPanel = new PWSettingsPanel();
         private TableLayoutPanel table = new TableLayoutPanel();
 
         /// <summary>
@@ -29,10 +29,9 @@ namespace DalsaRio
         /// of presentation program and those settings are left as stored.
         /// </summary>
         public SettingsForm(Dictionary<string, PWSettingEO> settingsMap, ProgramEdition programEdition)
+            : this("Settings")
         {
-            Text = "Settings";
             ClientSize = new Size(660, 680);
-            StartPosition = FormStartPosition.CenterParent;
 
             table.ColumnCount = 2;
             table.AutoSize = true;
@@ -72,9 +71,19 @@ namespace DalsaRio
                 addRow("Presentation program", programs);
             }
 
-            settingsPanel.Dock = DockStyle.Fill;
             settingsPanel.AutoScroll = true;
             settingsPanel.Controls.Add(table);
+            settingsPanel.loadSettingsFromMap(settingsMap);
+        }
+
+        /// <summary>
+        /// The frame of a settings dialog: the settings panel above an OK and Cancel bar.
+        /// </summary>
+        protected SettingsForm(string text)
+        {
+            Text = text;
+            StartPosition = FormStartPosition.CenterParent;
+            settingsPanel.Dock = DockStyle.Fill;
 
             Button btnOK = new Button();
             btnOK.Name = "btnOK";
@@ -97,8 +106,6 @@ namespace DalsaRio
             Controls.Add(buttons);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-
-            settingsPanel.loadSettingsFromMap(settingsMap);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

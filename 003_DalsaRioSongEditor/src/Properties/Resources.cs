@@ -28,13 +28,5 @@ namespace DalsaRio.SongEditor.Properties
                 return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("noteDouble16")));
             }
         }
-
-        internal static global::System.Drawing.Bitmap DeleteHS
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("DeleteHS")));
-            }
-        }
     }
 }

@@ -28,53 +28,5 @@ namespace DalsaRio.Properties
                 return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("Collection")));
             }
         }
-
-        internal static global::System.Drawing.Bitmap OpenFile
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("OpenFile")));
-            }
-        }
-
-        internal static global::System.Drawing.Bitmap DeleteHS
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("DeleteHS")));
-            }
-        }
-
-        internal static global::System.Drawing.Bitmap FillUp
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FillUp")));
-            }
-        }
-
-        internal static global::System.Drawing.Bitmap FillDown
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FillDown")));
-            }
-        }
-
-        internal static global::System.Drawing.Bitmap Insert
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("Insert")));
-            }
-        }
-
-        internal static global::System.Drawing.Bitmap InsertBlankSlide
-        {
-            get
-            {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("InsertBlankSlide")));
-            }
-        }
     }
 }

@@ -15,7 +15,6 @@ namespace DalsaRio.Controls.Export
         {
             setLabelText("Choose what to export.");
             FlowLayoutPanel choices = new FlowLayoutPanel();
-            choices.Dock = DockStyle.Fill;
             choices.FlowDirection = FlowDirection.TopDown;
             rbSongsAndCollections.Text = "Songs and collections";
             rbSongsAndCollections.AutoSize = true;
@@ -24,9 +23,7 @@ namespace DalsaRio.Controls.Export
             rbStyles.AutoSize = true;
             choices.Controls.Add(rbSongsAndCollections);
             choices.Controls.Add(rbStyles);
-            Controls.Add(choices);
-            // The last docked control takes the room left under the label.
-            choices.BringToFront();
+            addFill(choices);
         }
 
         public int getSelectedExportOption()

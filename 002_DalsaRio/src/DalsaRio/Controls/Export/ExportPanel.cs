@@ -1,29 +1,16 @@
 using System;
-using System.Windows.Forms;
+using DalsaRio.Controls.Import;
 
 namespace DalsaRio.Controls.Export
 {
     /// <summary>
-    /// A step of the export wizard: a label on top of the step's own controls. The wizard tells
+    /// A step of the export wizard, laid out as the import wizard's steps are. The wizard tells
     /// the steps apart by PanelName.
     /// </summary>
-    public class ExportPanel : UserControl
+    public class ExportPanel : ImportPanel
     {
-        protected Label label = new Label();
-
-        public String PanelName { get; private set; }
-
-        public ExportPanel(String panelName)
+        public ExportPanel(String panelName) : base(panelName)
         {
-            PanelName = panelName;
-            label.Dock = DockStyle.Top;
-            label.Height = 40;
-            Controls.Add(label);
-        }
-
-        public void setLabelText(String text)
-        {
-            label.Text = text;
         }
     }
 }

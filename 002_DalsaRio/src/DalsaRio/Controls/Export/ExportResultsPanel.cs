@@ -10,23 +10,15 @@ namespace DalsaRio.Controls.Export
     /// </summary>
     public class ExportResultsPanel : ExportPanel
     {
-        private ListView resultList = new ListView();
+        private ListView resultList;
         private Label lblFile = new Label();
 
         public ExportResultsPanel(String panelName) : base(panelName)
         {
             lblFile.Dock = DockStyle.Bottom;
             lblFile.Height = 40;
-            resultList.Dock = DockStyle.Fill;
-            resultList.View = View.Details;
-            resultList.FullRowSelect = true;
-            resultList.Columns.Add("Item", 300);
-            resultList.Columns.Add("Type", 100);
-            resultList.Columns.Add("Result", 100);
             Controls.Add(lblFile);
-            Controls.Add(resultList);
-            // The last docked control takes the room left between the labels.
-            resultList.BringToFront();
+            resultList = addResultList();
         }
 
         public void setResultsHeadline(String headline, bool success)

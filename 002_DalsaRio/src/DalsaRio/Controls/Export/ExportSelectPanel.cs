@@ -18,11 +18,8 @@ namespace DalsaRio.Controls.Export
 
         public ExportSelectPanel(String panelName) : base(panelName)
         {
-            itemList.Dock = DockStyle.Fill;
             itemList.CheckOnClick = true;
-            Controls.Add(itemList);
-            // The last docked control takes the room left under the label.
-            itemList.BringToFront();
+            addFill(itemList);
         }
 
         /// <summary>

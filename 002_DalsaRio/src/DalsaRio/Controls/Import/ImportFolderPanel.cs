@@ -12,20 +12,7 @@ namespace DalsaRio.Controls.Import
 
         public ImportFolderPanel(String panelName) : base(panelName)
         {
-            Button btnBrowse = new Button();
-            btnBrowse.Text = "Browse...";
-            btnBrowse.Dock = DockStyle.Right;
-            btnBrowse.Click += new EventHandler(btnBrowse_Click);
-            txtFolder.Dock = DockStyle.Fill;
-
-            Panel row = new Panel();
-            row.Dock = DockStyle.Top;
-            row.Height = 25;
-            row.Controls.Add(txtFolder);
-            row.Controls.Add(btnBrowse);
-            Controls.Add(row);
-            // Docked last, so the row goes under the label.
-            row.BringToFront();
+            addBrowseRow(txtFolder, new EventHandler(btnBrowse_Click));
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)

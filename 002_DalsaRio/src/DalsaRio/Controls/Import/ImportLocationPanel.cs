@@ -12,20 +12,7 @@ namespace DalsaRio.Controls.Import
 
         public ImportLocationPanel(String panelName) : base(panelName)
         {
-            Button btnBrowse = new Button();
-            btnBrowse.Text = "Browse...";
-            btnBrowse.Dock = DockStyle.Right;
-            btnBrowse.Click += new EventHandler(btnBrowse_Click);
-            txtLocation.Dock = DockStyle.Fill;
-
-            Panel row = new Panel();
-            row.Dock = DockStyle.Top;
-            row.Height = 25;
-            row.Controls.Add(txtLocation);
-            row.Controls.Add(btnBrowse);
-            Controls.Add(row);
-            // Docked last, so the row goes under the label.
-            row.BringToFront();
+            addBrowseRow(txtLocation, new EventHandler(btnBrowse_Click));
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)

@@ -16,16 +16,13 @@ namespace DalsaRio.Controls.Import
         public ImportOptionsPanel(String panelName) : base(panelName)
         {
             setLabelText("Choose what to import.");
-            choices.Dock = DockStyle.Fill;
             choices.FlowDirection = FlowDirection.TopDown;
             choices.WrapContents = false;
             addChoice("Songs and collections from a .pwx file", 0).Checked = true;
             addChoice("Style settings from a .pwx file", 2);
             rbSongSelect = addChoice("Songs downloaded from SongSelect (a folder of .txt files)", 3);
             rbPW3 = addChoice("Songs from version 3.x (a folder of .txt files)", 4);
-            Controls.Add(choices);
-            // The last docked control takes the room left under the label.
-            choices.BringToFront();
+            addFill(choices);
         }
 
         private RadioButton addChoice(String text, int option)

@@ -10,19 +10,11 @@ namespace DalsaRio.Controls.Import
     /// </summary>
     public class ImportResultsPanel : ImportPanel
     {
-        private ListView resultList = new ListView();
+        private ListView resultList;
 
         public ImportResultsPanel(String panelName) : base(panelName)
         {
-            resultList.Dock = DockStyle.Fill;
-            resultList.View = View.Details;
-            resultList.FullRowSelect = true;
-            resultList.Columns.Add("Item", 300);
-            resultList.Columns.Add("Type", 100);
-            resultList.Columns.Add("Result", 100);
-            Controls.Add(resultList);
-            // The last docked control takes the room left under the headline.
-            resultList.BringToFront();
+            resultList = addResultList();
         }
 
         public void setResultsHeadline(String headline, bool success)

@@ -17,11 +17,8 @@ namespace DalsaRio.Controls.Import
 
         public ImportSelectPanel(String panelName) : base(panelName)
         {
-            itemList.Dock = DockStyle.Fill;
             itemList.CheckOnClick = true;
-            Controls.Add(itemList);
-            // The last docked control takes the room left under the label.
-            itemList.BringToFront();
+            addFill(itemList);
         }
 
         private void load(IEnumerable items, String displayMember)
