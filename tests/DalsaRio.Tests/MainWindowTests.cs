@@ -147,6 +147,15 @@ namespace DalsaRio.Tests
             ((KryptonContextMenuItem)items.Items[0]).PerformClick();
             Assert.Equal(new[] { "" }, SlideTexts(page));
             Assert.Equal("\n", page.LyricsPage.SourcePage.LyricsTextBox.Text);
+
+            // A slide typed in the Source view shows in the Designer as soon as its tab is chosen.
+            ((KryptonNavigator)page.LyricsPage.Parent.Parent).SelectedPage = page.LyricsPage;
+            KryptonNavigator views = (KryptonNavigator)page.LyricsPage.Controls[0];
+            views.SelectedPage = page.LyricsPage.SourcePage;
+            page.LyricsPage.SourcePage.LyricsTextBox.Focus();
+            page.LyricsPage.SourcePage.LyricsTextBox.Text += "#\nLine two\n";
+            views.SelectedPage = page.LyricsPage.DesignPage;
+            Assert.Equal(new[] { "\n", "Line two\n" }, SlideTexts(page));
         }
 
         [Fact]

@@ -23,22 +23,10 @@ namespace DalsaRio.Tests
         private const string POWERPOINT = "DalsaRio.PowerPointPresentationBuilder";
 
         private readonly string folder = TestDatabase.Create();
-        private readonly string templatesPath = PWConstants.PW_DEFAULT_TEMPLATES_PATH;
         private readonly StatusLog log = new StatusLog();
-
-        /// <summary>
-        /// The templates folder holds the default settings' template, so PowerPoint finds it.
-        /// </summary>
-        public SlidesTests()
-        {
-            PWConstants.PW_DEFAULT_TEMPLATES_PATH = Path.Combine(folder, "Templates");
-            Directory.CreateDirectory(PWConstants.PW_DEFAULT_TEMPLATES_PATH);
-            File.WriteAllText(Path.Combine(PWConstants.PW_DEFAULT_TEMPLATES_PATH, "Default.pot"), "");
-        }
 
         public void Dispose()
         {
-            PWConstants.PW_DEFAULT_TEMPLATES_PATH = templatesPath;
             Directory.Delete(folder, true);
         }
 
@@ -68,7 +56,8 @@ namespace DalsaRio.Tests
 
             PowerPointPresentation presentation = PowerPointApplication.Last.PresentationList.Items[0];
             List<PowerPointSlide> slides = presentation.SlideList.Items;
-            Assert.Equal(PWConstants.PW_DEFAULT_TEMPLATES_PATH + "/Default.pot", presentation.TemplatePath);
+            // The default template ships in the program folder's Templates.
+            Assert.Equal(Path.Combine(PWConstants.APP_PATH, "Templates") + "/Default.potx", presentation.TemplatePath);
             Assert.Equal("msoTrue", Read(PowerPointApplication.Last, "Visible"));
             Assert.Equal(4, slides.Count);
             Assert.Equal(new[] { "Title: Amazing Grace", "Body: Verse one\n" }, Texts(slides[0]));

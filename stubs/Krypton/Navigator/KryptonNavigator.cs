@@ -145,8 +145,9 @@ namespace ComponentFactory.Krypton.Navigator
         public KryptonNavigator()
         {
             client.Dock = DockStyle.Fill;
+            // The tabs wrap into more rows when they do not fit, and the bar grows to show them all.
             tabStrip.Dock = DockStyle.Fill;
-            tabStrip.WrapContents = false;
+            tabStrip.Layout += (sender, e) => bar.Height = Math.Max(26, tabStrip.GetPreferredSize(new Size(tabStrip.Width, 0)).Height);
             tabStrip.Padding = new Padding(2, 0, 0, 0);
             closeButton.Dock = DockStyle.Right;
             closeButton.Width = 24;
@@ -157,7 +158,6 @@ namespace ComponentFactory.Krypton.Navigator
                 if (CloseAction != null)
                     CloseAction(this, new CloseActionEventArgs(selectedPage));
             };
-            bar.Height = 26;
             bar.Dock = DockStyle.Top;
             bar.Controls.Add(tabStrip);
             bar.Controls.Add(closeButton);
@@ -196,13 +196,20 @@ namespace ComponentFactory.Krypton.Navigator
             {
                 if (value == selectedPage || (value != null && !Pages.Contains(value)))
                     return;
-                if (selectedPage != null)
-                    selectedPage.Visible = false;
+                KryptonPage left = selectedPage;
                 selectedPage = value;
                 if (selectedPage != null)
                 {
                     selectedPage.Visible = true;
                     selectedPage.BringToFront();
+                }
+                if (left != null)
+                {
+                    // The page left holds no focus: as a clicked tab does, the navigator takes the focus
+                    // before the page hides, so the page's controls lose it now, not in a later click.
+                    if (left.ContainsFocus)
+                        Focus();
+                    left.Visible = false;
                 }
                 foreach (KeyValuePair<KryptonPage, FlowLayoutPanel> tab in tabs)
                     tab.Value.BackColor = tab.Key == selectedPage ? SystemColors.Window : SystemColors.ControlLight;
@@ -239,12 +246,9 @@ namespace ComponentFactory.Krypton.Navigator
         {
             FlowLayoutPanel tab = tabs[page];
             int index = tabStrip.Controls.GetChildIndex(tab);
-            bool hadFocus = page.ContainsFocus;
+            // The page switch moves the focus on before the page goes.
             if (page == selectedPage)
                 SelectedPage = Pages.Count > 0 ? Pages[Math.Min(index, Pages.Count - 1)] : null;
-            // The focus moves on before the page goes, or the next click elsewhere would not take it.
-            if (hadFocus && (selectedPage == null || !selectedPage.SelectNextControl(null, true, true, true, true)))
-                Focus();
             tabs.Remove(page);
             tab.Dispose();
             page.TabChanged -= page_TabChanged;
