@@ -160,7 +160,7 @@ namespace DalsaRio.SongEditor
         public void refreshDesignFromSource()
         {
             string source = sourcePage.LyricsTextBox.Text;
-            string regexp = @"#.*\n";
+            string regexp = @"(?m)^#.*\n";
 
             // Text before the first header becomes its own chunk, so a source that starts with a
             // header yields an empty first slide.
@@ -282,8 +282,9 @@ namespace DalsaRio.SongEditor
         {
             e.UseDefaultCursors = false;
             if ((e.Effect & DragDropEffects.Move) == DragDropEffects.Move)
-                return;
-            Cursor.Current = Cursors.NoMove2D;
+                Cursor.Current = Cursors.Default;
+            else
+                Cursor.Current = Cursors.NoMove2D;
         }
 
 

@@ -146,9 +146,10 @@ namespace DalsaRio.SongEditor
             //
             // (1) The XML lyrics source
             string currentText = this.LyricsTextBox.Text;
-            // A match runs from a '#' to the end of its line, so both "#\n" and "#\r\n" separators
-            // split. "A\n#\r\nB\n" splits into "A\n" and "B\n".
-            string regEx = "#.*\n";
+            // A match runs from a '#' that starts a line to the end of that line, so both "#\n" and
+            // "#\r\n" separators split, and a '#' inside a lyric line does not. "A\n#\r\nB\n" splits
+            // into "A\n" and "B\n".
+            string regEx = "(?m)^#.*\n";
             string[] splitLyrics = System.Text.RegularExpressions.Regex.Split(currentText, regEx);
             try
             {

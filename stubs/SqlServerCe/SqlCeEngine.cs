@@ -7,7 +7,7 @@ namespace System.Data.SqlServerCe
     /// <summary>
     /// Creates and upgrades the database file named by a "Data Source=path" connection string.
     /// </summary>
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         public string LocalConnectionString { get; set; }
 
@@ -31,6 +31,13 @@ namespace System.Data.SqlServerCe
         /// There is one file format here, so there is nothing to convert.
         /// </summary>
         public void Upgrade()
+        {
+        }
+
+        /// <summary>
+        /// Each call opens and closes its own connection, so there is nothing held to release.
+        /// </summary>
+        public void Dispose()
         {
         }
     }

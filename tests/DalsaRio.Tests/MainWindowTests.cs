@@ -259,6 +259,18 @@ namespace DalsaRio.Tests
         }
 
         [Fact]
+        public void BlankSlideBeforeNothingSelectedGoesToTheTop()
+        {
+            Start();
+            Click("buttonNewSet");
+            KryptonPage page = Navigator.SelectedPage;
+
+            Handle(page, "insertBlankSlideBefore_Click");
+
+            Assert.Equal(new[] { "<Blank Slide>" }, Members(page).Select(m => m.DisplayName));
+        }
+
+        [Fact]
         public void OpenCollectionFromTheListMenu()
         {
             string songId = songDAO.insertSong("A song", "", "", "", "", "");
@@ -291,6 +303,13 @@ namespace DalsaRio.Tests
             Assert.Equal("A\n#\nX\n#\nC\n", source.LyricsTextBox.Text);
             source.updateSlideSource(9, "Y");
             Assert.Equal("A\n#\nX\n#\nC\n" + separator + "Y", source.LyricsTextBox.Text);
+
+            // A '#' inside a lyric line is text, not a separator.
+            source.LyricsTextBox.Text = "Verse #1\n#\nB\n";
+            source.refreshDesignFromSource();
+            Assert.Equal(new[] { "Verse #1\n", "B\n" }, SlideTexts(page));
+            source.updateSlideSource(2, "X");
+            Assert.Equal("Verse #1\n#\nX\n", source.LyricsTextBox.Text);
         }
     }
 }

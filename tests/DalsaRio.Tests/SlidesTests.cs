@@ -65,7 +65,7 @@ namespace DalsaRio.Tests
             Assert.Equal("ppLayoutBlank", Read(slides[2], "Layout"));
             Assert.Empty(slides[2].ShapeList.Items);
             Assert.True(slides[2].SlideBackground.IsSolid);
-            Assert.Equal(Color.Black.ToArgb(), slides[2].SlideBackground.Color.RGB);
+            Assert.Equal(ColorTranslator.ToOle(Color.Black), slides[2].SlideBackground.Color.RGB);
             Assert.Equal(new[] { "Title: Holy Holy Holy", "Body: Only verse\n", "Textbox: " }, Texts(slides[3]));
             Assert.Equal(new[] { "Creating slides for song: Grace", "Creating blank slide...", "Creating slides for song: Holy", "Finished creating slides." }, log.Statuses);
         }
@@ -77,6 +77,14 @@ namespace DalsaRio.Tests
 
             List<DrawPage> pages = Desktop.LastLoaded.Pages;
             Assert.Equal(new[] { "One\r\n", "Two\n", "Three\n", "Four\n" }, pages.ConvertAll(p => p.Shapes.Find(s => s.ServiceName.EndsWith("SubtitleShape")).Text));
+        }
+
+        [Fact]
+        public void ImpressUsesTheDefaultLyricsFontWhenNoneIsSet()
+        {
+            Build(IMPRESS, new List<PWListData> { Song("Grace", "Amazing Grace", "", "", "Verse\n", "") }, Settings(PWSettingConstants.getDefaultSettingsMap_OpenOffice(), "LyricsFont", ""));
+
+            Assert.Equal(32f, Desktop.LastLoaded.Pages[0].Shapes[1].Portions[0].Properties["CharHeight"]);
         }
 
         [Theory]

@@ -46,6 +46,7 @@ namespace DalsaRio
             this.initPage(group.GroupName);
 
             GroupNameTextBox.Text = group.GroupName;
+            setDirty(false);
         }
 
         private void initGroupList(PWGroup group)
@@ -222,8 +223,8 @@ namespace DalsaRio
             GroupNameTextBox.Anchor = AnchorStyles.Left | AnchorStyles.Top;
             GroupNameTextBox.Dock = DockStyle.Bottom;
             GroupNameTextBox.Font = PWConstants.DEFAULT_FONT;
-            // Setting the name in the constructor fires this too, so a page opened for an existing
-            // collection starts out marked unsaved.
+            // Setting the name in the constructor fires this too, so the constructor clears the
+            // mark again.
             GroupNameTextBox.TextChanged += new EventHandler(Page_SetDirty);
 
             // Add elements to page
@@ -427,13 +428,12 @@ namespace DalsaRio
         }
 
         /// <summary>
-        /// With no selection the index is -1 and the insert fails, since List.Insert rejects
-        /// negative indexes.
+        /// With no selection the index is -1, and the blank slide goes to the top and is selected.
         /// </summary>
         private void insertBlankSlideBefore_Click(Object sender, EventArgs e)
         {
             int selectedIndex = listBox.SelectedIndex;
-            insertBlankSlide(selectedIndex);
+            insertBlankSlide(Math.Max(selectedIndex, 0));
             // The blank slide now sits at the old index, so the originally selected item moved
             // down by one; for example selecting index 2 inserts at 2 and reselects 3.
             listBox.SelectedIndex = selectedIndex + 1;

@@ -290,7 +290,7 @@ namespace DalsaRio
 						MessageBox.Show(exp.Message + "\n\n" +
 							 String.Format("Ensure you have selected a valid folder location containing {0}.", importItemCategory), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
-						activePanel = importLocationPanel;
+						activePanel = importFolderPanel;
 					}
 				}
 			}

@@ -34,7 +34,7 @@ namespace DalsaRio
             try
             {
                 // Registered before the first COM call so calls rejected while the presentation
-                // program is busy can be retried. It is revoked only on the success path below.
+                // program is busy can be retried. It is revoked at the end, or on an error.
                 MessageFilter.Register();
 
                 PowerPoint.Application app = PowerPointUtils.getPowerPointApp();
@@ -124,6 +124,7 @@ namespace DalsaRio
             }
             catch (Exception e)
             {
+                MessageFilter.Revoke();
                 MessageBox.Show("Error creating PowerPoint slides. " + e.Message, "Error creating slides", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw e;
             }
@@ -238,7 +239,7 @@ namespace DalsaRio
             blankSlide.FollowMasterBackground = MsoTriState.msoFalse;
             blankSlide.DisplayMasterShapes = MsoTriState.msoFalse;
             blankSlide.Background.Fill.Visible = MsoTriState.msoTrue;
-            blankSlide.Background.Fill.ForeColor.RGB = Color.Black.ToArgb();
+            blankSlide.Background.Fill.ForeColor.RGB = ColorTranslator.ToOle(Color.Black);
             blankSlide.Background.Fill.Transparency = 0.0f;
             blankSlide.Background.Fill.Solid();
             slideIndex++;

@@ -25,8 +25,8 @@ namespace DalsaRio
             {
                 // The engine is built only to bring the database file up to the 4.0 format before
                 // anything reads it.
-                SqlCeEngine engine = new SqlCeEngine("Data Source=" + PWConstants.DB_CONNECTION_STRING);
-                SqlCeUpgrade.EnsureVersion40(engine, PWConstants.DB_CONNECTION_STRING);
+                using (SqlCeEngine engine = new SqlCeEngine("Data Source=" + PWConstants.DB_CONNECTION_STRING))
+                    SqlCeUpgrade.EnsureVersion40(engine, PWConstants.DB_CONNECTION_STRING);
                 programEdition = ProductFileUtils.getProgramEdition(PWConstants.PROGRAM_EDITION_FILE_PATH);
             }
             catch (Exception ex)

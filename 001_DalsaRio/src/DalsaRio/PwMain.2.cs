@@ -184,8 +184,8 @@ namespace DalsaRio
         /// </summary>
         private bool CloseSongPage(SongPage page)
         {
-            // Return value: true only when the user chose Cancel. A null page does nothing and
-            // returns false.
+            // Return value: true when the user chose Cancel or the save failed. A null page does
+            // nothing and returns false.
             if (page != null)
             {
                 // dirty songs end in an asterisk
@@ -204,12 +204,11 @@ namespace DalsaRio
 
                         // save then close
                         case DialogResult.Yes:
-                            // If saving fails, for example because the name is blank, the method
-                            // returns false before the removal below. The page stays open, but
-                            // callers see "not cancelled".
+                            // If saving fails, for example because the name is blank, the page
+                            // stays open and the close counts as cancelled.
                             bool result = savePage(page);
                             if (!result)
-                                return false;
+                                return true;
                             break;
                     }
                 }
@@ -245,7 +244,7 @@ namespace DalsaRio
                         case DialogResult.Yes:
                             bool result = savePage(page);
                             if (!result)
-                                return false;
+                                return true;
                             break;
                     }
                 }
@@ -265,8 +264,8 @@ namespace DalsaRio
             {
                 // Each successful close removes the page from the navigator and shifts the rest
                 // down, so the first page is always the next one to close. The count is taken
-                // once, before the loop. A true result means the user cancelled a save prompt, and
-                // the remaining pages are left open.
+                // once, before the loop. A true result means the user cancelled a save prompt or
+                // the save failed, and the remaining pages are left open.
                 KryptonPage page = navigator.Pages[0];
                 if (page.GetType() == typeof(SongPage))
                 {
@@ -361,6 +360,8 @@ namespace DalsaRio
 
         private void kryptonNavigator1_CloseAction(object sender, CloseActionEventArgs e)
         {
+            // The page is closed here, or kept when the user cancels, so the navigator does nothing.
+            e.Action = CloseButtonAction.None;
             if (e.Item is SongPage) 
             {
                 CloseSongPage((SongPage)e.Item);

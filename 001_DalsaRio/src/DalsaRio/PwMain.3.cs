@@ -13,9 +13,8 @@ namespace DalsaRio
     {
         private void appButton_MenuItem_Import_Click(object sender, EventArgs e)
         {
-            ImportForm frm = new ImportForm(this);
-
-            frm.ShowDialog(this);
+            using (ImportForm frm = new ImportForm(this))
+                frm.ShowDialog(this);
         }
 
         #region event handlers

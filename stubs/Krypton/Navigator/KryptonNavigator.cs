@@ -1,7 +1,7 @@
 // Stand-in replacement of the Krypton toolkit, built on plain WinForms controls.
 // KryptonNavigator: a bar of tabs (one per page: a flat button with the page's image and text,
 // then the page's button specs) above or below a panel that shows the selected page, with a close
-// button at the bar's end that raises CloseAction for the selected page.
+// button at the bar's end that raises CloseAction for the selected page, then acts on its Action.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -35,15 +35,28 @@ namespace ComponentFactory.Krypton.Navigator
         SameHeight
     }
 
-    /// <summary>Arguments of the navigator's close action; Item is the page to close.</summary>
+    /// <summary>What the navigator does with the page once its close action has been handled.</summary>
+    public enum CloseButtonAction
+    {
+        None,
+        RemovePageAndDispose
+    }
+
+    /// <summary>
+    /// Arguments of the navigator's close action; Item is the page to close, and Action what the
+    /// navigator then does with it (by default it removes and disposes the page).
+    /// </summary>
     public class CloseActionEventArgs : EventArgs
     {
         public CloseActionEventArgs(KryptonPage item)
         {
             Item = item;
+            Action = CloseButtonAction.RemovePageAndDispose;
         }
 
         public KryptonPage Item { get; private set; }
+
+        public CloseButtonAction Action { get; set; }
     }
 
     /// <summary>Arguments of the navigator's context action: the menu about to open.</summary>
@@ -155,8 +168,15 @@ namespace ComponentFactory.Krypton.Navigator
             closeButton.Visible = false;
             closeButton.Click += (sender, e) =>
             {
+                KryptonPage page = selectedPage;
+                CloseActionEventArgs args = new CloseActionEventArgs(page);
                 if (CloseAction != null)
-                    CloseAction(this, new CloseActionEventArgs(selectedPage));
+                    CloseAction(this, args);
+                if (page != null && args.Action == CloseButtonAction.RemovePageAndDispose)
+                {
+                    Pages.Remove(page);
+                    page.Dispose();
+                }
             };
             bar.Dock = DockStyle.Top;
             bar.Controls.Add(tabStrip);
@@ -185,7 +205,7 @@ namespace ComponentFactory.Krypton.Navigator
         /// <summary>Only stored; the pages always show as a bar of tabs.</summary>
         public NavigatorMode NavigatorMode { get; set; }
 
-        /// <summary>Raised by the close button for the selected page; the handler closes it.</summary>
+        /// <summary>Raised by the close button for the selected page; the Action it leaves is then done.</summary>
         public event EventHandler<CloseActionEventArgs> CloseAction;
 
         /// <summary>The page on show; only a page of Pages can be selected.</summary>

@@ -90,18 +90,22 @@ namespace DalsaRio.OOO
             
                 XComponentLoader xDocumentLoader = (XComponentLoader) xDocumentFactory.createInstance("com.sun.star.frame.Desktop");
                 xImpressComponent = xDocumentLoader.loadComponentFromURL("private:factory/simpress", "_blank", 0, ppropValue);
-                // The loop body never changes the component, so if loading returns null this waits
-                // forever.
+                // While loading returns no document, it is tried again every three seconds, ten
+                // times at most.
+                int attempts = 0;
                 while (xImpressComponent == null)
                 {
+                    if (++attempts > 10)
+                        throw new System.Exception("OpenOffice Impress did not open a new document.");
                     System.Threading.Thread.Sleep(3000);
+                    xImpressComponent = xDocumentLoader.loadComponentFromURL("private:factory/simpress", "_blank", 0, ppropValue);
                 }
             }
             catch (System.Exception e)
             {
-                // Errors are only written to the console and null is returned, so the cast in the
-                // caller then fails.
+                // Errors are written to the console and passed on, so the caller reports the cause.
                 Console.WriteLine(e.Message);
+                throw;
             }
             return xImpressComponent;
         }
@@ -162,19 +166,18 @@ namespace DalsaRio.OOO
         }
 
         /// <summary>
-        /// Only a style of exactly Bold or exactly Italic is applied; a combined Bold and Italic
-        /// style sets neither.
+        /// Bold and italic are applied each on its own, so a Bold and Italic style sets both.
         /// </summary>
         private void setFont(XPropertySet xTextPropSet, System.Drawing.Font font, System.Drawing.Color color)
         {
             xTextPropSet.setPropertyValue("CharHeight", new Any(font.Size));
             xTextPropSet.setPropertyValue("CharFontName", new Any(font.Name));
             xTextPropSet.setPropertyValue("CharFontFamily", new Any(font.FontFamily.ToString()));
-            if (font.Style == System.Drawing.FontStyle.Bold)
+            if (font.Bold)
             {
                 xTextPropSet.setPropertyValue("CharWeight", new Any(150f));
             }
-            else if (font.Style == System.Drawing.FontStyle.Italic)
+            if (font.Italic)
             {
                 xTextPropSet.setPropertyValue("CharPosture", new Any(2));
             }
@@ -295,9 +298,12 @@ namespace DalsaRio.OOO
 
             if (lyricsFont != null && lyricsFont.Length > 0)
             {
-                // When no lyrics font is set, font stays null, and setFont then fails on the first
-                // lyric block.
                 font = Utils.FontUtils.convertStringToFont(lyricsFont);
+            }
+            else
+            {
+                // When no lyrics font is set, the default lyrics font is used.
+                font = Utils.FontUtils.convertStringToFont(PWSettingConstants.getDefaultSettingsMap_OpenOffice()["LyricsFont"].Value);
             }
 
             string lyricsColor = settingsMap["LyricsFontColor"].Value;
