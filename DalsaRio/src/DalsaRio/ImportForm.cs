@@ -439,8 +439,7 @@ namespace DalsaRio
 				using (StreamReader reader = new StreamReader(exportLocation))
 				using (XmlReader xmlReader = XmlReader.Create(reader.BaseStream, settings))
 				{
-					Object pwExportObj = serializer.Deserialize(xmlReader);
-					pwExport = (PWDataExport)pwExportObj;
+					pwExport = (PWDataExport)serializer.Deserialize(xmlReader);
 				}
 
 				return pwExport;
@@ -475,8 +474,7 @@ namespace DalsaRio
 				using (StreamReader reader = new StreamReader(exportLocation))
 				using (XmlReader xmlReader = XmlReader.Create(reader.BaseStream, settings))
 				{
-					Object pwExportObj = serializer.Deserialize(xmlReader);
-					pwExport = (PWStyleDataExport)pwExportObj;
+					pwExport = (PWStyleDataExport)serializer.Deserialize(xmlReader);
 				}
 
 				return pwExport;

@@ -170,12 +170,12 @@ namespace DalsaRio
         void OnCloseSongPage(object sender, EventArgs e)
         {
             ButtonSpecAny button = (ButtonSpecAny)sender;
-            CloseSongPage((SongPage)((ButtonSpec)button).Tag);
+            CloseSongPage((SongPage)button.Tag);
         }
         void OnCloseGroupPage(object sender, EventArgs e)
         {
             ButtonSpecAny button = (ButtonSpecAny)sender;
-            CloseGroupPage((GroupPage)((ButtonSpec)button).Tag);
+            CloseGroupPage((GroupPage)button.Tag);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace DalsaRio
         private void buttonOpenSong_Click(object sender, EventArgs e)
         {
             OpenSongForm form = new OpenSongForm();
-            form.ShowDialog((IWin32Window)this);
+            form.ShowDialog(this);
         }
 
         private void kryptonRibbon_insertSlide_Click(object sender, EventArgs e)
@@ -539,7 +539,7 @@ namespace DalsaRio
         private void kryptonRibbonGroup_TitleFont_DialogBoxLauncherClick(object sender, EventArgs e)
         {
             FontSelectionDialog form = new FontSelectionDialog();
-            form.ShowDialog((IWin32Window)this);
+            form.ShowDialog(this);
         }
 
         private void kryptonRibbonGroupButton8_DropDown(object sender, ContextMenuArgs e)
@@ -650,7 +650,7 @@ namespace DalsaRio
             // Settings are merged with the defaults before the form opens, so the form always
             // receives every default key.
             SettingsForm form = new SettingsForm(settingsMap, programEdition);
-            form.ShowDialog((IWin32Window)this);
+            form.ShowDialog(this);
         }
 
         /// <summary>
@@ -950,7 +950,7 @@ namespace DalsaRio
         private void aboutDalsaRioMenuItem_Click(object sender, EventArgs e)
         {
             AboutForm form = new AboutForm();
-            form.ShowDialog((IWin32Window)this);
+            form.ShowDialog(this);
         }
 
         private void saveQATButton_Click(object sender, EventArgs e)
@@ -961,7 +961,7 @@ namespace DalsaRio
         private void appButton_MenuItem_Export_Click(object sender, EventArgs e)
         {
             ExportForm form = new ExportForm(this);
-            form.ShowDialog((IWin32Window)this);
+            form.ShowDialog(this);
         }
     }
 }

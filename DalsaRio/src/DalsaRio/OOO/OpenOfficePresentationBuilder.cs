@@ -211,7 +211,7 @@ namespace DalsaRio.OOO
             // later one is inserted at the current count.
             if (pageCount <= 0)
             {
-                oDrawPage = (XDrawPage) xDrawPages.getByIndex(0).Value;
+                oDrawPage = xDrawPages.getByIndex(0).Value;
             }
             else
             {
@@ -257,7 +257,7 @@ namespace DalsaRio.OOO
 
             if (pageCount <= 0)
             {                
-                oDrawPage = (XDrawPage) xDrawPages.getByIndex(0).Value;
+                oDrawPage = xDrawPages.getByIndex(0).Value;
             }
             else
             {

@@ -54,7 +54,7 @@ namespace DalsaRio.OOO
             //set new paragraph
             if (bNewParagraph)
             {
-                xShapeText.insertControlCharacter(xShapeCursor, (short)unoidl.com.sun.star.text.ControlCharacter.PARAGRAPH_BREAK, false);
+                xShapeText.insertControlCharacter(xShapeCursor, unoidl.com.sun.star.text.ControlCharacter.PARAGRAPH_BREAK, false);
                 // The break itself moves the end, so the cursor is moved again to land after it.
                 xShapeCursor.gotoEnd(false);
             }

@@ -84,19 +84,19 @@ namespace DalsaRio.SongEditor
         public void insertSlide()
         {
             Slide slide = new Slide();
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseDown += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseDown += 
                 new MouseEventHandler(lyricsSlide_MouseDown);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseUp += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseUp += 
                 new MouseEventHandler(lyricsSlide_MouseUp);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseMove += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseMove += 
                 new MouseEventHandler(lyricsSlide_MouseMove);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.DragEnter += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.DragEnter += 
                 new DragEventHandler(lyricsSlide_DragEnter);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.DragOver += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.DragOver += 
                 new DragEventHandler(lyricsSlide_DragOver);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.GiveFeedback += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.GiveFeedback += 
                 new GiveFeedbackEventHandler(slideDragSource_GiveFeedback);
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.TextChanged += 
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.TextChanged += 
                 new EventHandler(lyricsSlide_TextChanged);
 
             // Tag must be set before slides are reordered, because the text box Tag holds the
@@ -104,12 +104,12 @@ namespace DalsaRio.SongEditor
             slide.Tag = this;
             DesignPanel.Controls.Add(slide);
             int slideIndex = DesignPanel.Controls.IndexOf(slide) + 1;
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
             (slide.Controls[1] as Label).Text = "Slide " + slideIndex;
             // The index is 1-based: with three slides already present the new one gets index 4 and
             // label "Slide 4".
             sourcePage.updateSlideSource(slideIndex, "\n");
-            (slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox).Focus();
+            (slide.Controls[0] as KryptonRichTextBox).Focus();
         }
 
         /// <summary>
@@ -119,27 +119,27 @@ namespace DalsaRio.SongEditor
         public void reinsertSlide(string slideText)
         {
             Slide slide = new Slide();
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseDown += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseDown += 
                new MouseEventHandler(lyricsSlide_MouseDown);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseUp += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseUp += 
                new MouseEventHandler(lyricsSlide_MouseUp);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.MouseMove += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.MouseMove += 
                new MouseEventHandler(lyricsSlide_MouseMove);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.DragEnter += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.DragEnter += 
                new DragEventHandler(lyricsSlide_DragEnter);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.DragOver += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.DragOver += 
                new DragEventHandler(lyricsSlide_DragOver);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.GiveFeedback += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.GiveFeedback += 
                new GiveFeedbackEventHandler(slideDragSource_GiveFeedback);
-           ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.TextChanged += 
+           (slide.Controls[0] as KryptonRichTextBox).RichTextBox.TextChanged += 
                new EventHandler(lyricsSlide_TextChanged);
 
             slide.Tag = this;
             DesignPanel.Controls.Add(slide);
             int slideIndex = DesignPanel.Controls.IndexOf(slide) + 1;
-            ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
+            (slide.Controls[0] as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
             (slide.Controls[1] as Label).Text = "Slide " + slideIndex;
-            (slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox).Text = slideText;
+            (slide.Controls[0] as KryptonRichTextBox).Text = slideText;
         }
 
         /// <summary>
@@ -231,8 +231,8 @@ namespace DalsaRio.SongEditor
             {
 
                 int slideIndex = DesignPanel.Controls.IndexOf(slide) + 1;
-                ((slide.Controls[0] as ComponentFactory.Krypton.Toolkit.KryptonRichTextBox) as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
-                (slide.Controls[1] as Label).Text = "Slide " + slideIndex; ;
+                (slide.Controls[0] as KryptonRichTextBox).RichTextBox.Tag = slideIndex;
+                (slide.Controls[1] as Label).Text = "Slide " + slideIndex;
             }
         }
 

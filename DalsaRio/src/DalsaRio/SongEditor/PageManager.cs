@@ -20,7 +20,7 @@ namespace DalsaRio.SongEditor
         /// </summary>
         public PageManager()
         {
-            pages = new List<KryptonPage>();;
+            pages = new List<KryptonPage>();
         }
 
         /// <summary>

@@ -43,12 +43,12 @@ namespace DalsaRio.SongEditor
             BackColor = System.Drawing.SystemColors.Control;
             Padding = new Padding(0, 0, 0, 0);
 
-            ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, (float)300));
+            ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 300f));
 
             // Row heights of 175 and 20 total 195, inside the 200 pixel height; the top row
             // matches the text box height.
-            RowStyles.Add(new RowStyle(SizeType.Absolute, (float)175));
-            RowStyles.Add(new RowStyle(SizeType.Absolute, (float)20));
+            RowStyles.Add(new RowStyle(SizeType.Absolute, 175f));
+            RowStyles.Add(new RowStyle(SizeType.Absolute, 20f));
 
             Dock = DockStyle.None;
 
@@ -74,9 +74,7 @@ namespace DalsaRio.SongEditor
             //
             // Build the context menu
             //
-            System.Reflection.Assembly thisExe;
-            thisExe = this.GetType().Assembly;
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager("DalsaRio.SongEditor.Properties.Resources", thisExe);
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager("DalsaRio.SongEditor.Properties.Resources", this.GetType().Assembly);
             // GetObject returns null for a missing resource, which leaves the menu item without an
             // image.
             Image image = (System.Drawing.Image)resources.GetObject("DeleteHS");

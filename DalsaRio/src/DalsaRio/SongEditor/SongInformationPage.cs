@@ -58,16 +58,16 @@ namespace DalsaRio.SongEditor
             // 290 pixels of height.
             infoTable.Padding = new Padding(3, 20, 10, 20);
 
-            infoTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, (float)70));
+            infoTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 70f));
             // The 100 is ignored for AutoSize; this column takes the width of its content.
-            infoTable.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize, (float)100));
+            infoTable.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize, 100f));
 
 
-            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, (float)50));
-            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, (float)50));
-            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, (float)50));
-            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, (float)50));
-            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, (float)50));
+            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
+            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
+            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
+            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
+            infoTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
 
             label = new Label();
             label.Text = "Song Name";

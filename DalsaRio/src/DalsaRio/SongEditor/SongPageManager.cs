@@ -19,7 +19,7 @@ namespace DalsaRio.SongEditor
         /// </summary>
         public SongPageManager()
         {
-            songPages = new List<SongPage>(); ;
+            songPages = new List<SongPage>();
         }
 
         /// <summary>
