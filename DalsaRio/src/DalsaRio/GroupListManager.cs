@@ -44,10 +44,10 @@ namespace DalsaRio
         public void loadItems()
         {
 
-            List<PWGroup> groupList = groupDAO.findAll();
+            List<PWGroup> groups = groupDAO.findAll();
             listData.Clear();
 
-            foreach (PWGroup group in groupList)
+            foreach (PWGroup group in groups)
             {
                 listData.Add(
                     new PWListData { ID = group.GUID, DisplayName = group.GroupName }
@@ -75,10 +75,10 @@ namespace DalsaRio
             {
                 List<PWListData> filteredList = groupDAO.findGroupsByPartialName(filter);
 
-                foreach (PWListData filteredSong in filteredList)
+                foreach (PWListData filteredGroup in filteredList)
                 {
                     listData.Add(
-                        new PWListData { ID = filteredSong.ID, DisplayName = filteredSong.DisplayName }
+                        new PWListData { ID = filteredGroup.ID, DisplayName = filteredGroup.DisplayName }
                         );
                 }
 

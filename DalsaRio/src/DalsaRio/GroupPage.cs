@@ -23,7 +23,7 @@ namespace DalsaRio
         List<PWListData> listData = new List<PWListData>();
         BindingSource listDataBindingSource;
 
-        PwMain pWMain;
+        PwMain pwMain;
         KryptonContextMenuItem insertMenuItem;
         KryptonContextMenuItem openMenuItem;
 
@@ -31,15 +31,15 @@ namespace DalsaRio
 
         public PWGroup Group { get; set; }
 
-        public GroupPage(PwMain pWMain)
+        public GroupPage(PwMain pwMain)
         {
-            this.pWMain = pWMain;
+            this.pwMain = pwMain;
             this.initPage("New Collection");
         }
 
-        public GroupPage(PWGroup group, PwMain pWMain)
+        public GroupPage(PWGroup group, PwMain pwMain)
         {
-            this.pWMain = pWMain;
+            this.pwMain = pwMain;
             // The list must be filled before initPage binds it, because initPage binds whichever
             // list listData refers to at that moment.
             this.initGroupList(group);
@@ -317,7 +317,7 @@ namespace DalsaRio
 
                     songName = currSongData.DisplayName;
 
-                    pWMain.OpenSong(songId);
+                    pwMain.OpenSong(songId);
                 }
             }
             catch (SongNotFoundException)

@@ -490,7 +490,7 @@ namespace DalsaRio
 		}
 
 		//display the import results
-		private void displayResults(int exportType)
+		private void displayResults(int importType)
 		{
 			//set the results summary
 			if (importSuccess)

@@ -39,9 +39,9 @@ namespace DalsaRio.Controls
 
                     // The colour is kept as its signed ARGB integer under the name plus "Color",
                     // which loading reads back with Color.FromArgb.
-                    String value2 = fsc.getFontColor().ToArgb().ToString();
+                    String colorValue = fsc.getFontColor().ToArgb().ToString();
 
-                    setting = new PWSettingEO(fsc.Name + "Color", value2);
+                    setting = new PWSettingEO(fsc.Name + "Color", colorValue);
                     settings.Add(setting);
                 }
                 else if (c.GetType().ToString().Contains("KryptonTextBox"))

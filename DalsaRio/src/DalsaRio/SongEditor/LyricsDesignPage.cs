@@ -148,9 +148,9 @@ namespace DalsaRio.SongEditor
         /// </summary>
         private void lyricsSlide_TextChanged(object sender, EventArgs e)
         {
-            RichTextBox parent = (RichTextBox)sender;
-            int slideIndex = (int)parent.Tag;
-            sourcePage.updateSlideSource(slideIndex, parent.Text);
+            RichTextBox textBox = (RichTextBox)sender;
+            int slideIndex = (int)textBox.Tag;
+            sourcePage.updateSlideSource(slideIndex, textBox.Text);
         }
 
         /// <summary>
