@@ -208,14 +208,14 @@ namespace DalsaRio
                     // Songs and collections are two separate pages. Both are loaded here so that
                     // moving between them with Back and Next keeps the selections.
                     case 0:
-                        exportSelectSongsPanel.load(0);
-                        exportSelectCollectionsPanel.load(1);
+                        exportSelectSongsPanel.load(ExportItemType.Song);
+                        exportSelectCollectionsPanel.load(ExportItemType.Collection);
                         exportLocationPanel.setExportType("SongsAndCollections");
                         activePanel.Hide();
                         activePanel = exportSelectSongsPanel;
                         break;
                     case 2:
-                        exportSelectStyleSettingsPanel.load(2);
+                        exportSelectStyleSettingsPanel.load(ExportItemType.Style);
                         exportLocationPanel.setExportType("StyleSettings");
                         activePanel.Hide();
                         activePanel = exportSelectStyleSettingsPanel;

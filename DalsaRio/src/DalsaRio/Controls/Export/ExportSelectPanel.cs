@@ -23,28 +23,28 @@ namespace DalsaRio.Controls.Export
         }
 
         /// <summary>
-        /// Lists the stored songs (0), collections (1) or styles (2).
+        /// Lists the stored songs, collections or styles.
         /// </summary>
-        public void load(int itemType)
+        public void load(ExportItemType itemType)
         {
             itemList.Items.Clear();
             switch (itemType)
             {
-                case 0:
+                case ExportItemType.Song:
                     itemList.DisplayMember = "Name";
                     foreach (PWSong song in PWDAOFactory.getPWSongDAO().findAll())
                     {
                         itemList.Items.Add(song, true);
                     }
                     break;
-                case 1:
+                case ExportItemType.Collection:
                     itemList.DisplayMember = "GroupName";
                     foreach (PWGroup group in PWDAOFactory.getPWGroupDAO().findAll())
                     {
                         itemList.Items.Add(group, true);
                     }
                     break;
-                case 2:
+                case ExportItemType.Style:
                     itemList.DisplayMember = "Name";
                     IPWStyleSettingDAO styleDAO = PWDAOFactory.getPWStyleSettingDAO();
                     foreach (String styleName in styleDAO.getStyleNames())
